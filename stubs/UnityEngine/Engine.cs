@@ -14,16 +14,9 @@ namespace UnityEngine
     {
         public string name { get; set; }
 
-        public static void Destroy(Object obj)
-        {
-            if (obj is GameObject go) Engine.objects.Remove(go);
-            else if (obj is Component c) c.gameObject.components.Remove(c);
-        }
+        public static void Destroy(Object obj) { Engine.objects.Remove(obj as GameObject); }
 
-        public static void DontDestroyOnLoad(Object target)
-        {
-            (target as GameObject ?? ((Component)target).gameObject).kept = true;
-        }
+        public static void DontDestroyOnLoad(Object target) { ((GameObject)target).kept = true; }
     }
 
     public sealed class GameObject : Object

@@ -78,6 +78,8 @@ static class Program
                 if (trigger != null)
                     Find("Car")?.SendMessage("OnTriggerEnter2D", trigger.GetComponent<Collider2D>() ?? trigger.AddComponent<Collider2D>());
                 break;
+            case "":
+                break;
             default:
                 Console.WriteLine("unknown command: " + string.Join(" ", words));
                 break;

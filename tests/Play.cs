@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // Runs player/ as a new process (the game keeps static state) in a folder of its own, where its
 // PlayerPrefs.txt lives
 public class Play

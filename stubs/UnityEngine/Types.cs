@@ -139,21 +139,23 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         const string FileName = "PlayerPrefs.txt";
+        static Dictionary<string, string> saved;
 
-        static Dictionary<string, string> Read()
+        // Read once, at the first use
+        static Dictionary<string, string> Saved()
         {
-            if (!File.Exists(FileName)) return new Dictionary<string, string>();
-            return File.ReadAllLines(FileName).Where(l => l.Contains('='))
-                .ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1));
+            if (saved == null)
+                saved = !File.Exists(FileName) ? new Dictionary<string, string>() : File.ReadAllLines(FileName)
+                    .Where(l => l.Contains('=')).ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1));
+            return saved;
         }
 
-        static string Get(string key) { string v; return Read().TryGetValue(key, out v) ? v : null; }
+        static string Get(string key) { string v; return Saved().TryGetValue(key, out v) ? v : null; }
 
         static void Set(string key, string value)
         {
-            var prefs = Read();
-            prefs[key] = value;
-            File.WriteAllLines(FileName, prefs.Select(p => p.Key + "=" + p.Value));
+            Saved()[key] = value;
+            File.WriteAllLines(FileName, saved.Select(p => p.Key + "=" + p.Value));
         }
 
         public static int GetInt(string key, int defaultValue = 0)

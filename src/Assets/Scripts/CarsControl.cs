@@ -74,8 +74,8 @@ public class CarsControl : MonoBehaviour {
 				if (timeCount >= 0.7) {
 					Debug.LogWarning ("PerfectDrift");
 					GameObject.Find("GameController").GetComponent<GameControl>().PerfectDrift ();
-					timeCount = 0;
 				}
+				timeCount = 0;
 			}
 		}
 	}

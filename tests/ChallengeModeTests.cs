@@ -49,6 +49,13 @@ public class ChallengeModeTests
     }
 
     [Fact]
+    public void ChallengeModeOpensWithEveryCarUnlocked()
+    {
+        string output = LockedOnly("none").Run("click GameController ChallengeScene", "show");
+        Assert.Contains("ChallengeCondition", output);
+    }
+
+    [Fact]
     public void FailedChallengeUnlocksNothingAndRestartsWithANewOne()
     {
         var play = LockedOnly("Eleven");

@@ -490,7 +490,12 @@ public class ChallengeControl : MonoBehaviour
             ChallengeCondition.text = UnlockCoins.ToString();
             ChallengeInfoRight.text = "COINS TO WIN";
         }
-        else
+        else if (Array.IndexOf(new[] { CarModelSetting.carZeroUnlock, CarModelSetting.carOneUnlock, CarModelSetting.carTwoUnlock,
+            CarModelSetting.carThreeUnlock, CarModelSetting.carFourUnlock, CarModelSetting.carFiveUnlock, CarModelSetting.carSixUnlock,
+            CarModelSetting.carSevenUnlock, CarModelSetting.carEightUnlock, CarModelSetting.carNineUnlock, CarModelSetting.carTenUnlock,
+            CarModelSetting.carElevenUnlock, CarModelSetting.carTwelveUnlock, CarModelSetting.carThirteenUnlock,
+            CarModelSetting.carFourteenUnlock, CarModelSetting.carFifteenUnlock, CarModelSetting.carSixteenUnlock,
+            CarModelSetting.carSeventeenUnlock, CarModelSetting.carEighteenUnlock, CarModelSetting.carNineteenUnlock }, 0) >= 0)
         {
             // Recurrence statement, randomly challenge cars had been unlocked.
             newChallenge();

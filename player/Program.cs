@@ -24,7 +24,6 @@ static class Program
 
     static void Main()
     {
-        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Engine.RegisterScene("MainScene", () => GameScene("IsMianMode", "NormalWall"));
         Engine.RegisterScene("TimeMode", () => GameScene("IsTimeMode", "TimeWall"));
         Engine.RegisterScene("ChallengeMode", () => GameScene("IsChallengeMode", "ChallengeWall"));
@@ -64,7 +63,7 @@ static class Program
                 Input.Release(Key(words[1]));
                 break;
             case "wait":
-                for (int i = 1; i < Math.Round(float.Parse(words[1]) / Engine.FrameSeconds); i++) Engine.Frame();
+                for (int i = 1; i < Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.FrameSeconds); i++) Engine.Frame();
                 break;
             case "click":
                 Find(words[1])?.SendMessage(words[2]);

@@ -11,6 +11,8 @@ using Xunit;
 public class Play
 {
     public readonly string Folder = Directory.CreateTempSubdirectory("drift").FullName;
+    // The machine's locale, whose culture the game follows as on a device
+    public string Locale = "C.UTF-8";
 
     public Play(params string[] prefs)
     {
@@ -25,6 +27,7 @@ public class Play
             RedirectStandardInput = true,
             RedirectStandardOutput = true
         };
+        start.Environment["LC_ALL"] = Locale;
         using var player = Process.Start(start);
         player.StandardInput.Write(string.Join("\n", commands) + "\n");
         player.StandardInput.Close();

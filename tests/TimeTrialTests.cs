@@ -33,6 +33,14 @@ public class TimeTrialTests
     }
 
     [Fact]
+    public void ACommaCultureSavesTheSameTime()
+    {
+        var play = new Play { Locale = "de_DE.UTF-8" };
+        play.Run("click GameController GotoTimeMode", "release space", "wait 1.5", "enter checkPoint");
+        Assert.Equal("1.52", play.Prefs()["BestTime"]);
+    }
+
+    [Fact]
     public void ACrashShowsFailsAndSavesNoTime()
     {
         var play = new Play();

@@ -235,7 +235,7 @@ public class GameControl : MonoBehaviour
         restartBtn.SetActive(true);
         PerfectDriftText.SetActive(false);
         GameInfo.SetActive(false);
-        playerTime = float.Parse(Score.text.Replace(',', '.'));
+        playerTime = float.Parse(Score.text.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
         if (playerTime < BestTime && playerTime > 1f)
         {
             GameObject.Find("GameController").GetComponent<PlayerPrefsControl>().SaveBestTime();

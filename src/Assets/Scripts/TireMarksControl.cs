@@ -9,6 +9,12 @@ public class TireMarksControl : MonoBehaviour
 
     void Awake()
     {
+        // A scene loaded again brings its own copy: the first one, with the marks, stays
+        if (instance != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
         instance = this;
         DontDestroyOnLoad(gameObject);
     }

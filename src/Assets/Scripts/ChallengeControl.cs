@@ -66,30 +66,30 @@ public class ChallengeControl : MonoBehaviour
         // If Player choose Blue Mode
         if (GameControl.colorChoise == 0)
         {
-            ChallengeCondition.GetComponent<Text>().color = new Color32(109, 207, 246, 255);
+            ChallengeCondition.color = new Color32(109, 207, 246, 255);
             Result.color = new Color32(109, 207, 246, 255);
         }// If Player choose Green Mode
         else if (GameControl.colorChoise == 1)
         {
-            ChallengeCondition.GetComponent<Text>().color = new Color32(141, 198, 63, 255);
+            ChallengeCondition.color = new Color32(141, 198, 63, 255);
             Result.color = new Color32(141, 198, 63, 255);
         }
         // If Player choose Yellow Mode
         else if (GameControl.colorChoise == 2)
         {
-            ChallengeCondition.GetComponent<Text>().color = new Color32(255, 222, 23, 255);
+            ChallengeCondition.color = new Color32(255, 222, 23, 255);
             Result.color = new Color32(255, 222, 23, 255);
         }
         // If Player choose SpringGreen Mode
         else if (GameControl.colorChoise == 3)
         {
-            ChallengeCondition.GetComponent<Text>().color = new Color32(43, 182, 115, 255);
+            ChallengeCondition.color = new Color32(43, 182, 115, 255);
             Result.color = new Color32(43, 182, 115, 255);
         }
         // If Player choose Pink Mode
         else if (GameControl.colorChoise == 4)
         {
-            ChallengeCondition.GetComponent<Text>().color = new Color32(255, 102, 102, 255);
+            ChallengeCondition.color = new Color32(255, 102, 102, 255);
             Result.color = new Color32(255, 102, 102, 255);
         }
     }

@@ -350,27 +350,27 @@ public class GameControl : MonoBehaviour
         colorChoise = Random.Range (0, 5);
         if (colorChoise == 0) {
             runway.GetComponent<SpriteRenderer> ().color = new Color32 (109, 207, 246, 255);
-            Score.GetComponent<Text> ().color = new Color32 (109, 207, 246, 255);
+            Score.color = new Color32 (109, 207, 246, 255);
             PerfectDriftText.GetComponent<Text> ().color = new Color32 (109, 207, 246, 255);
             topscore_icon.GetComponent<Image> ().color = new Color32 (109, 207, 246, 255);
         } else if (colorChoise == 1) {
             runway.GetComponent<SpriteRenderer> ().color = new Color32 (141, 198, 63, 255);
-            Score.GetComponent<Text> ().color = new Color32 (141, 198, 63, 255);
+            Score.color = new Color32 (141, 198, 63, 255);
             PerfectDriftText.GetComponent<Text> ().color = new Color32 (141, 198, 63, 255);
             topscore_icon.GetComponent<Image> ().color = new Color32 (141, 198, 63, 255);
         } else if (colorChoise == 2) {
             runway.GetComponent<SpriteRenderer> ().color = new Color32 (255, 222, 23, 255);
-            Score.GetComponent<Text> ().color = new Color32 (255, 222, 23, 255);
+            Score.color = new Color32 (255, 222, 23, 255);
             PerfectDriftText.GetComponent<Text> ().color = new Color32 (255, 222, 23, 255);
             topscore_icon.GetComponent<Image> ().color = new Color32 (255, 222, 23, 255);
         } else if (colorChoise == 3) {
             runway.GetComponent<SpriteRenderer> ().color = new Color32 (43, 182, 115, 255);
-            Score.GetComponent<Text> ().color = new Color32 (43, 182, 115, 255);
+            Score.color = new Color32 (43, 182, 115, 255);
             PerfectDriftText.GetComponent<Text> ().color = new Color32 (43, 182, 115, 255);
             topscore_icon.GetComponent<Image> ().color = new Color32 (43, 182, 115, 255);
         } else if (colorChoise == 4) {
             runway.GetComponent<SpriteRenderer> ().color = new Color32 (255, 102, 102, 255);
-            Score.GetComponent<Text> ().color = new Color32 (255, 102, 102, 255);
+            Score.color = new Color32 (255, 102, 102, 255);
             PerfectDriftText.GetComponent<Text> ().color = new Color32 (255, 102, 102, 255);
             topscore_icon.GetComponent<Image> ().color = new Color32 (255, 102, 102, 255);
         }
